@@ -21,14 +21,30 @@ namespace DigitalRuby.RainMaker
 
         public void Play(float targetVolume)
         {
+            if (!AudioSource.isPlaying)
+            {
+                AudioSource.Play();
+            }
+            TargetVolume = targetVolume;
         }
 
         public void Stop()
         {
+            TargetVolume = 0.0f;
         }
 
         public void Update()
         {
+            if (!AudioSource.isPlaying)
+            {
+                return;
+            }
+            // Fades toward the target by one full volume a second; a fade out stops once silent.
+            AudioSource.volume = Mathf.MoveTowards(AudioSource.volume, TargetVolume, Time.deltaTime);
+            if (TargetVolume == 0.0f && AudioSource.volume == 0.0f)
+            {
+                AudioSource.Stop();
+            }
         }
     }
 }
