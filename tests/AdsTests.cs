@@ -12,7 +12,12 @@ public class AdsTests : EngineTest
 	public AdsTests()
 	{
 		ads = MyAdsManager.Instance;
-		ads.SetCallback((adsType, result) => results.Add(adsType + " " + result));
+		ads.SetCallback(Record);
+	}
+
+	void Record(eMyAdsTypes adsType, bool result)
+	{
+		results.Add(adsType + " " + result);
 	}
 
 	[Fact]
@@ -86,7 +91,7 @@ public class AdsTests : EngineTest
 	public void Timed_ads_come_five_seconds_after_start_then_every_showAdAfter()
 	{
 		Program.BuildScene();
-		ads.SetCallback((adsType, result) => results.Add(adsType + " " + result));
+		ads.SetCallback(Record);
 		Assert.DoesNotContain("Unity Ads", log.ToString());
 		Frames(10, 0.5f);
 		Assert.Empty(results);
@@ -114,8 +119,8 @@ public class AdsTests : EngineTest
 		StartMenu();
 		Advertisement2 advertisement = Find<Advertisement2>("Advertisement");
 		Assert.False(advertisement.ShowRewardedAd());
-		MyAdsManager.Instance.SetCallback((adsType, result) => results.Add(adsType + " " + result));
-		MyAdsManager.Instance.RequestAds(eMyAdsTypes.VIDEO);
+		ads.SetCallback(Record);
+		ads.RequestAds(eMyAdsTypes.VIDEO);
 		Assert.True(advertisement.ShowRewardedAd());
 		Frames(12, 0.5f);
 		Assert.Equal(new[] { "VIDEO True" }, results);
