@@ -84,9 +84,10 @@ namespace UnityEngine
 					continue;
 				received = true;
 				Type type = method.GetParameters().FirstOrDefault()?.ParameterType;
+				object arg = value;
 				if (value is string text && type != null && type != typeof(string))
-					value = type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
-				PlayerLoop.Invoke(script, method, type == null ? null : new[] { value });
+					arg = type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+				PlayerLoop.Invoke(script, method, type == null ? null : new[] { arg });
 			}
 			if (!received)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
