@@ -111,7 +111,7 @@ public class MyAdsManager : MonoBehaviour {
             //退出游戏
             using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+                using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
                 jo.Call("onExit");
             }
         }
@@ -124,8 +124,8 @@ public class MyAdsManager : MonoBehaviour {
         try
         {
             Debug.LogError("广告点=>"+id);
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             // Only one success handler is kept: each ShowAdsWithID overload clears the other kind,
             // so the latest request wins.
             jo.CallStatic("showAd", (int)adsType, id);
@@ -176,8 +176,8 @@ public class MyAdsManager : MonoBehaviour {
         
         try
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             // Any failure, such as running outside Android, is silently swallowed.
             jo.Call("showMoreGames");
         }
@@ -193,8 +193,8 @@ public class MyAdsManager : MonoBehaviour {
         try
         {
             Debug.LogError("广告点=>" + id);
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("showAd", (int)adsType, id);
             onAdSuccess = onSuccess;
             onAdSuccess1 = null;
@@ -238,8 +238,8 @@ public class MyAdsManager : MonoBehaviour {
         try
         {
             Debug.LogError("广告点=>" + id);
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("showAd", (int)adsType, id);
             onAdSuccess = null;
             onAdSuccess1 = onSuccess;

@@ -111,6 +111,11 @@ public class AdsTests : EngineTest
 		go.AddComponent<Advertisement2>().ads = asset;
 		go.SetActive(true);
 		Assert.Contains("initialized with game id 1234567", log.ToString());
+
+		Fresh();
+		Assert.NotNull(Advertisement2.Instance);
+		Frames(1);
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
 	[Fact]

@@ -50,6 +50,9 @@ namespace RENNOTIA
         private void Initialize()
         {
             DontDestroyOnLoad(gameObject);
+            // Created through Instance, no asset is assigned: the asset's defaults apply.
+            if (ads == null)
+                ads = ScriptableObject.CreateInstance<AdvertisementSO>();
 
             Debug.LogWarning("<color=green>RENNOTIA::Advertisement::Initialize()</color>");
 
