@@ -130,7 +130,7 @@ public class MyAdsManager : MonoBehaviour {
             // so the latest request wins.
             jo.CallStatic("showAd", (int)adsType, id);
             onAdSuccess = null;
-            onAdSuccess1 = null;
+            onAdSuccessWithId = null;
         }
         catch (System.Exception e)
         {
@@ -197,7 +197,7 @@ public class MyAdsManager : MonoBehaviour {
             using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("showAd", (int)adsType, id);
             onAdSuccess = onSuccess;
-            onAdSuccess1 = null;
+            onAdSuccessWithId = null;
         }
         catch (System.Exception e)
         {
@@ -213,17 +213,17 @@ public class MyAdsManager : MonoBehaviour {
     public void OnAdSuccess()
     {
         Debug.Log("devlog:OnAdSuccess:" + onAdSuccess);
-        Debug.Log("devlog:OnAdSuccess1:" + onAdSuccess1);
+        Debug.Log("devlog:OnAdSuccess1:" + onAdSuccessWithId);
         
         if (onAdSuccess != null)
         {
             onAdSuccess();
         }
-        if (onAdSuccess1 != null)
+        if (onAdSuccessWithId != null)
         {
             // Passes the public id field, not the string id given to ShowAdsWithID; callers must
             // set the field beforehand.
-            onAdSuccess1(id);
+            onAdSuccessWithId(id);
         }
     }
     #endregion
@@ -231,7 +231,7 @@ public class MyAdsManager : MonoBehaviour {
 
 
     //------------------------
-    private System.Action<int> onAdSuccess1;  
+    private System.Action<int> onAdSuccessWithId;  
     public int id;   
     public void ShowAdsWithID(eMyAdsTypes adsType,string id,System.Action<int> onSuccess)
     {
@@ -242,7 +242,7 @@ public class MyAdsManager : MonoBehaviour {
             using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("showAd", (int)adsType, id);
             onAdSuccess = null;
-            onAdSuccess1 = onSuccess;
+            onAdSuccessWithId = onSuccess;
         }
         catch (System.Exception e)
         {
